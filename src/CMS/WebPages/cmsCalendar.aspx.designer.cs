@@ -5,14 +5,10 @@ using AjaxControlToolkit;
 using Products.BusinessObjects;
 using Products.DataLayer;
 
-namespace Products.WebPages
+namespace CMS.WebPages
 {
     public partial class cmsCalendar
     {
-        /// <summary>
-        /// These fields are declared in Products.WebPages, a different namespace from the page
-        /// class of the same name in CMS.WebPages.
-        /// </summary>
         protected global::System.Web.UI.UpdatePanel pnlUpdateMainTabContainer;
         protected global::AjaxControlToolkit.TabContainer tabCalendarContainer;
         protected global::AjaxControlToolkit.TabPanel tabDayPanel;
