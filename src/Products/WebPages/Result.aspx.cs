@@ -1,5 +1,4 @@
 using System;
-using System.Web.UI;
 using Products.BusinessObjects;
 
 namespace Products.WebPages
