@@ -133,6 +133,11 @@ namespace Site.Tests
             client.PostBack("__EVENTTARGET", "txtSearch", "txtSearch", "chee");
 
             Assert.Equal(new[] { "Cheese" }, client.Rows("grvHierarchy").Select(r => r[2]).Distinct());
+
+            string name = "Tea [" + Guid.NewGuid().ToString("N").Substring(0, 8) + "] 100%*";
+            AddEntry(client, "Department", "1", name, "F-T", "");
+            client.PostBack("__EVENTTARGET", "txtSearch", "txtSearch", name.Substring(4));
+            Assert.Equal(new[] { name }, client.Rows("grvHierarchy").Select(r => r[2]).Distinct());
         }
 
         [Fact]

@@ -46,6 +46,19 @@ namespace Site.Tests
         }
 
         [Fact]
+        public void ChangingOrClearingOneDate_SearchesWithTheDatesInTheBoxes()
+        {
+            SiteClient client = OpenSearch("admin");
+            LabNos(client, "ddlCompany", "1", "txtDateFrom", "01/11/2026", "txtDateTo", "25/11/2026");
+
+            Assert.Equal(new[] { "L-1002" }, LabNos(client, "ddlCompany", "1", "txtDateFrom", "15/11/2026", "txtDateTo", "25/11/2026"));
+            Assert.Equal(3, LabNos(client, "ddlCompany", "1", "txtDateFrom", "", "txtDateTo", "25/11/2026").Length);
+
+            LabNos(client, "ddlCompany", "1", "txtDateFrom", "2026-11-15", "txtDateTo", "25/11/2026");
+            Assert.Equal("/Products/WebPages/ErrorPage.aspx", client.Url.AbsolutePath);
+        }
+
+        [Fact]
         public void SelectingRequest_OpensItsResultPage()
         {
             SiteClient client = OpenSearch("admin");

@@ -37,7 +37,7 @@ namespace CMS.WebPages
         private void ExceptionRedirect(Exception ex)
         {
             // The stack trace is added to the query string as well, so the URL can get very long.
-            Response.Redirect("../WebPages/ErrorPage.aspx?ErrorMessage=" + ex.Message.Replace('\n', ' ') + ex.StackTrace.Replace('\n', ' '), false);
+            Response.Redirect("../WebPages/ErrorPage.aspx?ErrorMessage=" + Server.UrlEncode(ex.Message.Replace('\n', ' ') + ex.StackTrace.Replace('\n', ' ')), false);
 
 
         }

@@ -15,7 +15,7 @@ namespace Products.BusinessObjects
         private csUtilities _util = new csUtilities();
 
         public DateTime DateFrom { get; set; }
-        public DateTime DateTo { get; set; }
+        public DateTime DateTo { get; set; } = DateTime.MaxValue;
 
         public DataTable LoadCompany(int userId)
         {

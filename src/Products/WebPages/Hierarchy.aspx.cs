@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -107,9 +108,7 @@ namespace Products.WebPages
 
         private void ExceptionRedirect(Exception ex)
         {
-            // The message goes into the query string as it is, with only newlines changed to
-            // spaces, so characters such as & or # in it can break the URL.
-            Response.Redirect("../WebPages/ErrorPage.aspx?ErrorMessage=" + ex.Message.Replace('\n', ' '), false);
+            Response.Redirect("../WebPages/ErrorPage.aspx?ErrorMessage=" + Server.UrlEncode(ex.Message.Replace('\n', ' ')), false);
         }
 
         protected void btnAddHierarchy_Click(object sender, EventArgs e)
@@ -303,8 +302,9 @@ namespace Products.WebPages
                 if (!string.IsNullOrEmpty(txtSearch.Text))
                 {
                     // Single quotes are doubled so the text can sit in a quoted RowFilter literal,
-                    // for example O'Neil becomes O''Neil.
-                    expression = string.Format("{0} '%{1}%'", grvHierarchy.SortExpression, txtSearch.Text.Replace("'", "''"));
+                    // for example O'Neil becomes O''Neil; the wildcards * and % and the brackets are
+                    // put in brackets so that they match as themselves.
+                    expression = string.Format(" '%{0}%'", Regex.Replace(txtSearch.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]"));
                     // An empty search leaves RowFilter unset, so every row is shown.
                     dv.RowFilter = "[Name] like" + expression;
                 }

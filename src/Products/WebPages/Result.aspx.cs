@@ -23,7 +23,7 @@ namespace Products.WebPages
             }
             catch (Exception ex)
             {
-                Response.Redirect("../WebPages/ErrorPage.aspx?ErrorMessage=" + ex.Message.Replace('\n', ' '), false);
+                Response.Redirect("../WebPages/ErrorPage.aspx?ErrorMessage=" + Server.UrlEncode(ex.Message.Replace('\n', ' ')), false);
             }
         }
     }

@@ -12,7 +12,7 @@ namespace Products.WebPages
     {
         /// <summary>
         /// This is created fresh on each request, so the dates set in the TextChanged handlers only
-        /// last for the postback that set them.
+        /// last for the postback that set them; btnSearch_Click sets both again.
         /// </summary>
         private Report _report = new Report();
         private csUtilities _util = new csUtilities();
@@ -41,7 +41,7 @@ namespace Products.WebPages
 
         private void ExceptionRedirect(Exception ex)
         {
-            Response.Redirect("../WebPages/ErrorPage.aspx?ErrorMessage=" + ex.Message.Replace('\n', ' '), false);
+            Response.Redirect("../WebPages/ErrorPage.aspx?ErrorMessage=" + Server.UrlEncode(ex.Message.Replace('\n', ' ')), false);
         }
 
         private void PopulateDropDownList()
@@ -80,21 +80,27 @@ namespace Products.WebPages
         protected void txtDateFrom_TextChanged(object sender, EventArgs e)
         {
             // Dashes are turned into slashes so that both 25-12-2023 and 25/12/2023 parse as day,
-            // month, year.
-            _report.DateFrom = DateTime.ParseExact(txtDateFrom.Text.Trim().Replace('-', '/'), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.NoCurrentDateDefault);
+            // month, year; an empty or unreadable date leaves the default.
+            DateTime dateFrom;
+            if (DateTime.TryParseExact(txtDateFrom.Text.Trim().Replace('-', '/'), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.NoCurrentDateDefault, out dateFrom))
+                _report.DateFrom = dateFrom;
         }
 
         protected void txtDateTo_TextChanged(object sender, EventArgs e)
         {
-            _report.DateTo = DateTime.ParseExact(txtDateTo.Text.Trim().Replace('-', '/'), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.NoCurrentDateDefault);
+            DateTime dateTo;
+            if (DateTime.TryParseExact(txtDateTo.Text.Trim().Replace('-', '/'), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.NoCurrentDateDefault, out dateTo))
+                _report.DateTo = dateTo;
         }
 
         protected void btnSearch_Click(object sender, EventArgs e)
         {
             try
             {
-                // Both dates are only set when their TextChanged fires in this same postback;
-                // otherwise both stay at the default value and count as equal.
+                // The Report is new on each postback, so both dates are read from their boxes here;
+                // an empty one keeps its default, the widest range.
+                txtDateFrom_TextChanged(sender, e);
+                txtDateTo_TextChanged(sender, e);
                 if (_report.DateFrom < _report.DateTo || _report.DateFrom == _report.DateTo)
                     LoadSample("");
             }
