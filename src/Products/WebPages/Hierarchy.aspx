@@ -61,7 +61,7 @@
                 <asp:TextBox ID="txtSearch" runat="server" CommandName="Name" AutoPostBack="true" OnTextChanged="txtSearch_TextChanged" />
                 <asp:Panel ID="pnlGroup" runat="server">
                     <asp:GridView ID="grvHierarchy" runat="server" DataKeyNames="ID" OnRowCommand="grvHierarchy_RowCommand"
-                        OnRowDataBound="OnRowDataBound" OnSelectedIndexChanged="grvProdCategories_SelectedIndexChanged" />
+                        OnRowDataBound="OnRowDataBound" OnSelectedIndexChanged="grvHierarchy_SelectedIndexChanged" />
                 </asp:Panel>
             </ContentTemplate>
         </asp:UpdatePanel>

@@ -189,7 +189,7 @@ namespace Products.WebPages
                     btnAddHierarchy.Text = "Save Update";
                     // The CommandArgument is the row index sent by the onclick postback set in
                     // OnRowDataBound, and DataKeys turns it into the record id.
-                    LoadLocationDetails(Convert.ToInt32(grvHierarchy.DataKeys[Convert.ToInt32(e.CommandArgument.ToString())].Value.ToString()));
+                    LoadHierarchyDetails(Convert.ToInt32(grvHierarchy.DataKeys[Convert.ToInt32(e.CommandArgument.ToString())].Value.ToString()));
                 }
             }
             catch (Exception ex)
@@ -198,7 +198,7 @@ namespace Products.WebPages
             }
         }
 
-        private void LoadLocationDetails(int id)
+        private void LoadHierarchyDetails(int id)
         {
            
             lblId.Text = id.ToString();
@@ -238,7 +238,7 @@ namespace Products.WebPages
             }
         }
 
-        protected void grvProdCategories_SelectedIndexChanged(object sender, EventArgs e)
+        protected void grvHierarchy_SelectedIndexChanged(object sender, EventArgs e)
         {
 
         }

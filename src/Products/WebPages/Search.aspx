@@ -66,7 +66,7 @@
         <asp:UpdatePanel ID="pnlReport" runat="server">
             <ContentTemplate>
                 <asp:Panel ID="pnlGroup" runat="server">
-                    <asp:GridView ID="grvReports" runat="server" DataKeyNames="ID" OnRowCommand="grvProdReports_RowCommand">
+                    <asp:GridView ID="grvReports" runat="server" DataKeyNames="ID" OnRowCommand="grvReports_RowCommand">
                         <Columns>
                             <asp:ButtonField CommandName="SelectRow" Text="Open" />
                         </Columns>

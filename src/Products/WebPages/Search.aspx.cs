@@ -121,7 +121,7 @@ namespace Products.WebPages
                 // makes the same day for From and To count as a valid range.
                 bool flagDate = txtDateFrom.Text.Length > 0 && txtDateTo.Text.Length > 0 && DateTime.ParseExact(txtDateFrom.Text.Trim().Replace('-', '/'), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.NoCurrentDateDefault) < DateTime.ParseExact(txtDateTo.Text.Trim().Replace('-', '/'), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.NoCurrentDateDefault).AddHours(1);
 
-                string bylabno = txtLabNo.Text.Trim();
+                string byLabNo = txtLabNo.Text.Trim();
                 string byRequestor = txtRequestor.Text.Trim();
                 string byDescription = txtDescription.Text.Trim();
                 string byOrderNo = txtOrderNumber.Text.Trim();
@@ -135,7 +135,7 @@ namespace Products.WebPages
 
                 if (companyID > 0)
                 {
-                    DataSet dsResult = _report.Search(false, bylabno, byRequestor, byDescription, byOrderNo, byOther, flagDate, dFrom, dTo, companyID, labId, wfUserRole);
+                    DataSet dsResult = _report.Search(false, byLabNo, byRequestor, byDescription, byOrderNo, byOther, flagDate, dFrom, dTo, companyID, labId, wfUserRole);
 
                     grvReports.DataSource = dsResult.Tables[0];
                     grvReports.DataBind();
@@ -147,7 +147,7 @@ namespace Products.WebPages
             }
         }
 
-        protected void grvProdReports_RowCommand(object sender, GridViewCommandEventArgs e)
+        protected void grvReports_RowCommand(object sender, GridViewCommandEventArgs e)
         {
             try
             {
