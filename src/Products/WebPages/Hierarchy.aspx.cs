@@ -93,9 +93,7 @@ namespace Products.WebPages
         {
             try
             {   
-                DataTable dtbl = _hierarchy.GetAllHierarchies();
-
-                grvHierarchy.DataSource = dtbl;
+                grvHierarchy.DataSource = _hierarchy.GetAllHierarchies();
                 grvHierarchy.DataBind();
             }
             catch (Exception ex)
@@ -208,29 +206,29 @@ namespace Products.WebPages
 
             if (_hierarchy.Id > 0)
             {
-                txtHierarchyName.Text = _hierarchy.Name.ToString().Trim();
-                txtHierarchyCode.Text = _hierarchy.Code.ToString().Trim();
-                txtDesc.Text = _hierarchy.Description.ToString().Trim();
+                txtHierarchyName.Text = _hierarchy.Name.Trim();
+                txtHierarchyCode.Text = _hierarchy.Code.Trim();
+                txtDesc.Text = _hierarchy.Description.Trim();
                 // This only matches because the level names saved are the same text as the items
                 // added in PopulateLevels.
-                cmbLevel.SelectedValue = _hierarchy.Level.ToString().Trim();
+                cmbLevel.SelectedValue = _hierarchy.Level.Trim();
 
                 if (cmbLevel.SelectedValue == "Division")               
                 {
                     PopulateDivisionParent();
                     // The parent list has to be bound before SelectedValue is set; an id that is
                     // not in the list throws.
-                    cmbParent.SelectedValue = Convert.ToInt32(_hierarchy.GetParent(id)).ToString();
+                    cmbParent.SelectedValue = _hierarchy.GetParent(id).ToString();
                 }
                 else if (cmbLevel.SelectedValue == "Class")
                 {
                     PopulateClassParent();
-                    cmbParent.SelectedValue = Convert.ToInt32(_hierarchy.GetParent(id)).ToString();
+                    cmbParent.SelectedValue = _hierarchy.GetParent(id).ToString();
                 }
                 else if (cmbLevel.SelectedValue == "Department")
                 {
                     PopulateDepartmentParent();
-                    cmbParent.SelectedValue = Convert.ToInt32(_hierarchy.GetParent(id)).ToString();
+                    cmbParent.SelectedValue = _hierarchy.GetParent(id).ToString();
                 }
                 // The panel state here is the reverse of what the Add and Clear paths set.
                 cpxNewCatPanel.Collapsed = true;
@@ -295,8 +293,7 @@ namespace Products.WebPages
         {
             if (commandName == "Name")
             {
-                DataTable dtbl = _hierarchy.GetAllHierarchies();
-                DataView dv = new DataView(dtbl);
+                DataView dv = new DataView(_hierarchy.GetAllHierarchies());
                 string expression = null;
 
                 if (!string.IsNullOrEmpty(txtSearch.Text))

@@ -128,8 +128,8 @@ namespace Products.WebPages
                 string byOther = txtOther.Text.Trim();
                 
                 // The "0" check treats zero as no filter; a null value would also become 0.
-                int companyID = ddlCompany.SelectedValue != null && ddlCompany.SelectedValue.ToString().Trim() != "0" ? Convert.ToInt32(ddlCompany.SelectedValue.ToString()) : 0;
-                int labId = ddlLab.SelectedValue != null && ddlLab.SelectedValue.ToString().Trim() != "0" ? Convert.ToInt32(ddlLab.SelectedValue.ToString()) : 0;
+                int companyID = ddlCompany.SelectedValue != null && ddlCompany.SelectedValue.Trim() != "0" ? Convert.ToInt32(ddlCompany.SelectedValue) : 0;
+                int labId = ddlLab.SelectedValue != null && ddlLab.SelectedValue.Trim() != "0" ? Convert.ToInt32(ddlLab.SelectedValue) : 0;
                 // The trimmed user name is passed on as the role argument.
                 string wfUserRole = Session["User"].ToString().Trim();
 
